@@ -1,0 +1,229 @@
+using RestSharp;
+using RestSharp.Authenticators;
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Windows;
+
+namespace RecordatorioSms
+{
+    class RecordatorioViewModel : ViewModelBase
+    {
+
+        public RelayCommand GetMorososCommand { get; set; }
+        public RelayCommand SendMessageCommand { get; set; }
+        public RelayCommand SendAllCommand { get; set; }
+        public RelayCommand ConfigCommand { get; set; }
+
+        public RecordatorioViewModel()
+        {
+
+            GetMorososCommand = new RelayCommand(GetMoro);
+            SendAllCommand = new RelayCommand(SendAll);
+            SendMessageCommand = new RelayCommand(SendSms);
+            ConfigCommand = new RelayCommand(OpenConfig);
+            
+
+            Morosos = new ObservableCollection<Moroso>();
+            // Both properties share one empty collection until GetMoro replaces them.
+            Resumen = Morosos;
+
+        }
+
+
+        #region Propiedades
+
+        private Moroso _MoroActual;
+        public Moroso MoroActual
+        {
+            get
+            {
+                return _MoroActual;
+            }
+            set
+            {
+                _MoroActual = value;
+                NotifyPropertyChanged("MoroActual");
+            }
+        }
+
+        /// <summary>
+        /// Computed; only refreshed when Resumen is assigned, not when items change.
+        /// </summary>
+        public int Cantidad
+        {
+            get
+            {
+                return Resumen.Count();
+            }
+        }
+
+
+        private ObservableCollection<Moroso> _Morosos;
+        public ObservableCollection<Moroso> Morosos
+        {
+            get
+            {
+                return _Morosos;
+            }
+            set
+            {
+                _Morosos = value;
+                NotifyPropertyChanged("Morosos");
+            }
+        }
+
+        private ObservableCollection<Moroso> _Resumen;
+        public ObservableCollection<Moroso> Resumen
+        {
+            get
+            {
+                return _Resumen;
+            }
+            set
+            {
+                _Resumen = value;
+                NotifyPropertyChanged("Resumen");
+                NotifyPropertyChanged("Cantidad");
+            }
+        }
+
+        #endregion
+
+        void SendSms(object obj)
+        {
+
+            if (MoroActual == null) return;
+
+            var current = MoroActual;
+            // Keeps digits and dots; a null mobile becomes empty and is marked Error.
+            string tel = Regex.Replace(current.alumno.telefonocel ?? "", "[^0-9.]", "");
+
+            // Fewer than 11 digits gives an empty number; longer numbers are cut to 11.
+            string telefono = (tel.Length < 11) ? "" : tel.Substring(0, 11);
+
+            // Numbers starting with 0243 are marked Error and are not texted.
+            if (telefono == string.Empty || telefono.Substring(0, 4) == "0243")
+            {
+                MoroActual.estatus = "Error";
+            }
+            else
+            {
+                SendMessage(telefono, "Acue. Teresa Renvotix le Notifica que posee una deuda pendiente de: Bs." + current.saldo.ToString("N") + "; Alumno:" + current.alumno.nombre);
+                MoroActual.estatus = "Enviado";
+            }
+            // Status is a plain property, so the row only updates through this notification.
+            NotifyPropertyChanged("MoroActual");
+        }
+
+        void OpenConfig(object obj)
+        {
+            Winconfig window = new Winconfig();
+            window.ShowDialog();
+        }
+        void SendAll(object obj)
+        {
+            var col = Resumen;
+            string telefono = "";
+            // Per-pupil failures become Error so one bad number does not stop the loop.
+            foreach (Moroso e in col)
+            {
+                string tel = Regex.Replace(e.alumno.telefonocel ?? "", "[^0-9.]", "");
+
+                try
+                {
+                    // Throws for fewer than 11 digits, which the catch below turns into Error.
+                    telefono = tel.Substring(0, 11);
+                    if (telefono.Substring(0, 4) == "0243")
+                    {
+                        e.estatus = "Error";
+                    }
+                    else
+                    {
+                        // Set before sending; gateway failures are shown by SendMessage, so the
+                        // status stays Enviado.
+                        e.estatus = "Enviado";
+                        SendMessage(telefono, "Acue. Teresa Renvotix le Notifica que posee una deuda pendiente de: Bs." + e.saldo.ToString("N") + "; Alumno:" + e.alumno.nombre);
+                    } 
+                }
+                catch { e.estatus = "Error"; }
+            }
+        }
+
+
+        public static void SendMessage(string phone, string message)
+        {
+
+            try
+            {
+                
+                var client = new RestClient(RecordatorioSms.Properties.Settings.Default.Server + ":"
+                    + RecordatorioSms.Properties.Settings.Default.Port + "/");
+                var request = new RestRequest("sendsms");
+                request.AddParameter("phone", phone);
+                request.AddParameter("text", message);
+
+                // The response is not checked; only thrown exceptions are reported.
+                client.Execute(request);
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e.Message);
+            }
+
+        }
+
+        void GetMoro(object obj)
+        {
+            var db = new colegioEntities();
+            List<Moroso> testigos = new List<Moroso>();
+
+            // The open term is the one with estatus 1; with none, the Parse below fails on null.
+            periodo periodoActual = db.periodo.Where(x => x.estatus == 1).FirstOrDefault();
+            DateTime fechaActual = DateTime.Now;
+
+            // hasta is stored as text and parsed with the current culture.
+            DateTime fechafinal = DateTime.Parse(periodoActual.hasta);
+            // Months before the 10th of the current month count as overdue.
+            var fechaDiez = new DateTime(fechaActual.Year, fechaActual.Month, 10);
+
+            // The second OrderBy replaces the first; the final order is set later anyway.
+            var moro = db.mensualidad.Where(x => x.alumno.egresado == 0).Where(x => x.Saldo > 0 && x.mes < fechaDiez && x.mes.Value.Month != fechafinal.Month).OrderBy(x => x.idmensualidad).OrderBy(x => x.idalumno).Select((x) => new Moroso { id = x.idalumno, mes = x.mes, saldo = (float)x.Saldo, alumno = x.alumno }).ToList();
+            testigos = moro;
+            // The term's final month is counted even if not yet due, at half cost while still in
+            // the future; e.g. Saldo 100, costo 80 gives 60.
+            var testigos2 = db.mensualidad.Where(x => x.alumno.egresado == 0).Where((z) => ((z.mes.Value.Month == fechafinal.Month) && (z.Saldo > 0))).OrderBy(x => x.idmensualidad).OrderBy(x => x.idalumno).Select((x) => new Moroso { id = x.idalumno, mes = x.mes, saldo = (x.mes<DateTime.Now) ? (float)x.Saldo : (float)(x.Saldo - (x.costo * 50) / 100),
+                                                                                                                                                                                                                                                                  alumno = x.alumno }).Where(x => x.saldo > 0f).ToList();
+
+            testigos.AddRange(testigos2);
+
+
+            // Sorted by pupil then month so each group's cuotas come out in month order.
+            Morosos = new ObservableCollection<Moroso>(testigos.OrderBy(x => x.id).ThenBy(x => x.mes).ToList());
+            Resumen = GetResumen();
+        }
+
+        #region ResumenColecction
+
+        /// <summary>
+        /// Collapses fee rows into one reminder per pupil with total debt and count of months.
+        /// </summary>
+        public ObservableCollection<Moroso> GetResumen()
+        {
+            var query = Morosos;
+            var result = new ObservableCollection<Moroso>(query.GroupBy(l => l.id).Select(cl => new Moroso
+            {
+                id = cl.First().id,
+                alumno = cl.First().alumno,
+                saldo = cl.Sum(x => x.saldo),
+                cantidad = cl.Count(),
+                cuotas = cl.Select(x => new Moroso.Mensulidad { fecha = x.mes, Saldo = x.saldo }).ToList(),
+                estatus = "Por Enviar"
+            }).ToList());
+            return result;
+        }
+        #endregion resumenColeccion
+    }
+}
