@@ -13,6 +13,7 @@ namespace RecordatorioSms
         public MainWindow()
         {
             InitializeComponent();
+            DataContext = new RecordatorioViewModel();
         }
 
         /// <summary>

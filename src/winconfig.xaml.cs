@@ -13,6 +13,7 @@ namespace RecordatorioSms
         public Winconfig()
         {
             InitializeComponent();
+            DataContext = new ConfigViewModel();
         }
 
         /// <summary>
