@@ -20,7 +20,11 @@ namespace RecordatorioSms.Tests
             {
                 db.Open();
                 new SQLiteCommand(File.ReadAllText("colegio.sql"), db).ExecuteNonQuery();
-                new SQLiteCommand("INSERT INTO periodo (idperiodo, hasta, estatus) VALUES (1, '" + mesFinal.AddDays(20).ToString("yyyy-MM-dd") + "', 1)", db).ExecuteNonQuery();
+                var periodo = new SQLiteCommand("INSERT INTO periodo (idperiodo, hasta, estatus) VALUES (@id, @hasta, @estatus)", db);
+                periodo.Parameters.AddWithValue("@id", 1);
+                periodo.Parameters.AddWithValue("@hasta", mesFinal.AddDays(20).ToString("yyyy-MM-dd"));
+                periodo.Parameters.AddWithValue("@estatus", 1);
+                periodo.ExecuteNonQuery();
                 foreach (var (id, nombre, egresado) in new[] { (1, "Ana", 0), (2, "Luis", 0), (3, "Egresada", 1), (4, "Al dia", 0) })
                 {
                     var cmd = new SQLiteCommand("INSERT INTO alumno (idalumno, nombre, egresado) VALUES (@id, @nombre, @egresado)", db);
@@ -31,23 +35,23 @@ namespace RecordatorioSms.Tests
                 }
                 var cuotas = new[]
                 {
-                    (1, mesActual.AddMonths(-2), 100m, 80m),
-                    (1, mesActual.AddMonths(-1), 50m, 80m),
-                    (1, mesFinal, 100m, 80m),
-                    (2, mesActual.AddMonths(-1), 30m, 80m),
-                    (2, mesFinal.AddYears(-1), 40m, 80m),
-                    (3, mesActual.AddMonths(-1), 100m, 80m),
-                    (4, mesActual.AddMonths(-1), 0m, 80m),
+                    (1, mesActual.AddMonths(-2), 100m),
+                    (1, mesActual.AddMonths(-1), 50m),
+                    (1, mesFinal, 100m),
+                    (2, mesActual.AddMonths(-1), 30m),
+                    (2, mesFinal.AddYears(-1), 40m),
+                    (3, mesActual.AddMonths(-1), 100m),
+                    (4, mesActual.AddMonths(-1), 0m)
                 };
                 int idmensualidad = 0;
-                foreach (var (idalumno, mes, saldo, costo) in cuotas)
+                foreach (var (idalumno, mes, saldo) in cuotas)
                 {
                     var cmd = new SQLiteCommand("INSERT INTO mensualidad (idmensualidad, idalumno, mes, Saldo, costo) VALUES (@id, @idalumno, @mes, @saldo, @costo)", db);
                     cmd.Parameters.AddWithValue("@id", ++idmensualidad);
                     cmd.Parameters.AddWithValue("@idalumno", idalumno);
                     cmd.Parameters.AddWithValue("@mes", mes);
                     cmd.Parameters.AddWithValue("@saldo", saldo);
-                    cmd.Parameters.AddWithValue("@costo", costo);
+                    cmd.Parameters.AddWithValue("@costo", 80m);
                     cmd.ExecuteNonQuery();
                 }
             }
