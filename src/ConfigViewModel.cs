@@ -37,11 +37,9 @@ namespace RecordatorioSms
             try
             {
                 // Goes through the same gateway call as the reminders, so it checks the saved
-                // Server and Port.
-                RecordatorioViewModel.SendMessage(telefono, "Esta es una prueba de Evleria Softwares - Sms Recordatorio");
-                // Shown even when the gateway call failed, because SendMessage reports its own
-                // errors and does not rethrow.
-                MessageBox.Show("Se ha enviado el mensaje al Telefono: " + telefono);
+                // Server and Port; SendMessage reports its own errors.
+                if (RecordatorioViewModel.SendMessage(telefono, "Esta es una prueba de Evleria Softwares - Sms Recordatorio"))
+                    MessageBox.Show("Se ha enviado el mensaje al Telefono: " + telefono);
             } catch (Exception e)
             {
                 MessageBox.Show(e.Message);

@@ -111,8 +111,7 @@ namespace RecordatorioSms
             }
             else
             {
-                SendMessage(telefono, "Acue. Teresa Renvotix le Notifica que posee una deuda pendiente de: Bs." + current.saldo.ToString("N") + "; Alumno:" + current.alumno.nombre);
-                MoroActual.estatus = "Enviado";
+                MoroActual.estatus = SendMessage(telefono, "Acue. Teresa Renvotix le Notifica que posee una deuda pendiente de: Bs." + current.saldo.ToString("N") + "; Alumno:" + current.alumno.nombre) ? "Enviado" : "Error";
             }
             // Status is a plain property, so the row only updates through this notification.
             NotifyPropertyChanged("MoroActual");
@@ -142,10 +141,8 @@ namespace RecordatorioSms
                     }
                     else
                     {
-                        // Set before sending; gateway failures are shown by SendMessage, so the
-                        // status stays Enviado.
-                        e.estatus = "Enviado";
-                        SendMessage(telefono, "Acue. Teresa Renvotix le Notifica que posee una deuda pendiente de: Bs." + e.saldo.ToString("N") + "; Alumno:" + e.alumno.nombre);
+                        // Gateway failures are shown by SendMessage and mark the pupil Error.
+                        e.estatus = SendMessage(telefono, "Acue. Teresa Renvotix le Notifica que posee una deuda pendiente de: Bs." + e.saldo.ToString("N") + "; Alumno:" + e.alumno.nombre) ? "Enviado" : "Error";
                     } 
                 }
                 catch { e.estatus = "Error"; }
@@ -153,7 +150,7 @@ namespace RecordatorioSms
         }
 
 
-        public static void SendMessage(string phone, string message)
+        public static bool SendMessage(string phone, string message)
         {
 
             try
@@ -165,23 +162,27 @@ namespace RecordatorioSms
                 request.AddParameter("phone", phone);
                 request.AddParameter("text", message);
 
-                // The response is not checked; only thrown exceptions are reported.
-                client.Execute(request);
+                // An unreachable gateway or an error status is reported and returns false.
+                var response = client.Execute(request);
+                if (!response.IsSuccessful) MessageBox.Show(response.ErrorMessage ?? response.StatusDescription);
+                return response.IsSuccessful;
             }
             catch (Exception e)
             {
                 MessageBox.Show(e.Message);
+                return false;
             }
 
         }
 
         void GetMoro(object obj)
         {
-            var db = new colegioEntities();
+            using var db = new colegioEntities();
             List<Moroso> testigos = new List<Moroso>();
 
-            // The open term is the one with estatus 1; with none, the Parse below fails on null.
+            // The open term is the one with estatus 1; with none, nothing is loaded.
             periodo periodoActual = db.periodo.Where(x => x.estatus == 1).FirstOrDefault();
+            if (periodoActual == null) return;
             DateTime fechaActual = DateTime.Now;
 
             // hasta is stored as text and parsed with the current culture.

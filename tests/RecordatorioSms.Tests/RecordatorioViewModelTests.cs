@@ -64,6 +64,15 @@ namespace RecordatorioSms.Tests
             Assert.Equal(new[] { 3, 2 }, viewModel.Resumen.Select(x => x.cantidad));
             Assert.All(viewModel.Resumen, x => Assert.Equal("Por Enviar", x.estatus));
             Assert.Equal(2, viewModel.Cantidad);
+
+            using (var db = new SQLiteConnection("data source=" + Path.Combine(folder, "colegio.db")))
+            {
+                db.Open();
+                new SQLiteCommand("UPDATE periodo SET estatus = 0", db).ExecuteNonQuery();
+            }
+            var sinPeriodo = new RecordatorioViewModel();
+            sinPeriodo.GetMorososCommand.Execute(null);
+            Assert.Equal(0, sinPeriodo.Cantidad);
         }
 
         [Theory]
