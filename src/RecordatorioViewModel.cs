@@ -97,9 +97,8 @@ namespace RecordatorioSms
 
             if (MoroActual == null) return;
 
-            var current = MoroActual;
             // Keeps digits and dots; a null mobile becomes empty and is marked Error.
-            string tel = Regex.Replace(current.alumno.telefonocel ?? "", "[^0-9.]", "");
+            string tel = Regex.Replace(MoroActual.alumno.telefonocel ?? "", "[^0-9.]", "");
 
             // Fewer than 11 digits gives an empty number; longer numbers are cut to 11.
             string telefono = (tel.Length < 11) ? "" : tel.Substring(0, 11);
@@ -111,7 +110,7 @@ namespace RecordatorioSms
             }
             else
             {
-                MoroActual.estatus = SendMessage(telefono, "Acue. Teresa Renvotix le Notifica que posee una deuda pendiente de: Bs." + current.saldo.ToString("N") + "; Alumno:" + current.alumno.nombre) ? "Enviado" : "Error";
+                MoroActual.estatus = SendMessage(telefono, "Acue. Teresa Renvotix le Notifica que posee una deuda pendiente de: Bs." + MoroActual.saldo.ToString("N") + "; Alumno:" + MoroActual.alumno.nombre) ? "Enviado" : "Error";
             }
             // Status is a plain property, so the row only updates through this notification.
             NotifyPropertyChanged("MoroActual");
@@ -124,10 +123,9 @@ namespace RecordatorioSms
         }
         void SendAll(object obj)
         {
-            var col = Resumen;
             string telefono = "";
             // Per-pupil failures become Error so one bad number does not stop the loop.
-            foreach (Moroso e in col)
+            foreach (Moroso e in Resumen)
             {
                 string tel = Regex.Replace(e.alumno.telefonocel ?? "", "[^0-9.]", "");
 
@@ -178,7 +176,6 @@ namespace RecordatorioSms
         void GetMoro(object obj)
         {
             using var db = new colegioEntities();
-            List<Moroso> testigos = new List<Moroso>();
 
             // The open term is the one with estatus 1; with none, nothing is loaded.
             periodo periodoActual = db.periodo.Where(x => x.estatus == 1).FirstOrDefault();
@@ -191,8 +188,7 @@ namespace RecordatorioSms
             var fechaDiez = new DateTime(fechaActual.Year, fechaActual.Month, 10);
 
             // The second OrderBy replaces the first; the final order is set later anyway.
-            var moro = db.mensualidad.Where(x => x.alumno.egresado == 0).Where(x => x.Saldo > 0 && x.mes < fechaDiez && x.mes.Value.Month != fechafinal.Month).OrderBy(x => x.idmensualidad).OrderBy(x => x.idalumno).Select((x) => new Moroso { id = x.idalumno, mes = x.mes, saldo = (float)x.Saldo, alumno = x.alumno }).ToList();
-            testigos = moro;
+            List<Moroso> testigos = db.mensualidad.Where(x => x.alumno.egresado == 0).Where(x => x.Saldo > 0 && x.mes < fechaDiez && x.mes.Value.Month != fechafinal.Month).OrderBy(x => x.idmensualidad).OrderBy(x => x.idalumno).Select((x) => new Moroso { id = x.idalumno, mes = x.mes, saldo = (float)x.Saldo, alumno = x.alumno }).ToList();
             // The term's final month is counted even if not yet due, at half cost while still in
             // the future; e.g. Saldo 100, costo 80 gives 60.
             var testigos2 = db.mensualidad.Where(x => x.alumno.egresado == 0).Where((z) => ((z.mes.Value.Month == fechafinal.Month) && (z.Saldo > 0))).OrderBy(x => x.idmensualidad).OrderBy(x => x.idalumno).Select((x) => new Moroso { id = x.idalumno, mes = x.mes, saldo = (x.mes<DateTime.Now) ? (float)x.Saldo : (float)(x.Saldo - (x.costo * 50) / 100),
@@ -213,8 +209,7 @@ namespace RecordatorioSms
         /// </summary>
         public ObservableCollection<Moroso> GetResumen()
         {
-            var query = Morosos;
-            var result = new ObservableCollection<Moroso>(query.GroupBy(l => l.id).Select(cl => new Moroso
+            return new ObservableCollection<Moroso>(Morosos.GroupBy(l => l.id).Select(cl => new Moroso
             {
                 id = cl.First().id,
                 alumno = cl.First().alumno,
@@ -223,7 +218,6 @@ namespace RecordatorioSms
                 cuotas = cl.Select(x => new Moroso.Mensulidad { fecha = x.mes, Saldo = x.saldo }).ToList(),
                 estatus = "Por Enviar"
             }).ToList());
-            return result;
         }
         #endregion resumenColeccion
     }
