@@ -188,17 +188,17 @@ namespace RecordatorioSms
             var fechaDiez = new DateTime(fechaActual.Year, fechaActual.Month, 10);
 
             // The second OrderBy replaces the first; the final order is set later anyway.
-            List<Moroso> testigos = db.mensualidad.Where(x => x.alumno.egresado == 0).Where(x => x.Saldo > 0 && x.mes < fechaDiez && x.mes.Value.Month != fechafinal.Month).OrderBy(x => x.idmensualidad).OrderBy(x => x.idalumno).Select((x) => new Moroso { id = x.idalumno, mes = x.mes, saldo = (float)x.Saldo, alumno = x.alumno }).ToList();
+            List<Moroso> cuotas = db.mensualidad.Where(x => x.alumno.egresado == 0).Where(x => x.Saldo > 0 && x.mes < fechaDiez && x.mes.Value.Month != fechafinal.Month).OrderBy(x => x.idmensualidad).OrderBy(x => x.idalumno).Select((x) => new Moroso { id = x.idalumno, mes = x.mes, saldo = (float)x.Saldo, alumno = x.alumno }).ToList();
             // The term's final month is counted even if not yet due, at half cost while still in
             // the future; e.g. Saldo 100, costo 80 gives 60.
-            var testigos2 = db.mensualidad.Where(x => x.alumno.egresado == 0).Where((z) => ((z.mes.Value.Month == fechafinal.Month) && (z.Saldo > 0))).OrderBy(x => x.idmensualidad).OrderBy(x => x.idalumno).Select((x) => new Moroso { id = x.idalumno, mes = x.mes, saldo = (x.mes<DateTime.Now) ? (float)x.Saldo : (float)(x.Saldo - (x.costo * 50) / 100),
+            var cuotasMesFinal = db.mensualidad.Where(x => x.alumno.egresado == 0).Where((z) => ((z.mes.Value.Month == fechafinal.Month) && (z.Saldo > 0))).OrderBy(x => x.idmensualidad).OrderBy(x => x.idalumno).Select((x) => new Moroso { id = x.idalumno, mes = x.mes, saldo = (x.mes<DateTime.Now) ? (float)x.Saldo : (float)(x.Saldo - (x.costo * 50) / 100),
                                                                                                                                                                                                                                                                   alumno = x.alumno }).Where(x => x.saldo > 0f).ToList();
 
-            testigos.AddRange(testigos2);
+            cuotas.AddRange(cuotasMesFinal);
 
 
             // Sorted by pupil then month so each group's cuotas come out in month order.
-            Morosos = new ObservableCollection<Moroso>(testigos.OrderBy(x => x.id).ThenBy(x => x.mes).ToList());
+            Morosos = new ObservableCollection<Moroso>(cuotas.OrderBy(x => x.id).ThenBy(x => x.mes).ToList());
             Resumen = GetResumen();
         }
 
